@@ -1,0 +1,76 @@
+// Stand-in for Unity's UI and events (UnityEngine.UI, UnityEngine.Events): texts, buttons, toggles and sliders that keep
+// their values and call their listeners, with no rendering. Only the members that the game, the host and the tests call.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events {
+
+	public class UnityEvent<T> {
+		List<Action<T>> calls = new List<Action<T>> ();
+
+		public void AddListener (Action<T> call) {
+			calls.Add (call);
+		}
+
+		public void Invoke (T value) {
+			calls.ForEach (call => call (value));
+		}
+	}
+
+	public class UnityEvent : UnityEvent<bool> {
+		public void AddListener (Action call) {
+			AddListener (v => call ());
+		}
+
+		public void Invoke () {
+			Invoke (true);
+		}
+	}
+}
+
+namespace UnityEngine.UI {
+
+	public class Text : Behaviour {
+		public string text = "";
+	}
+
+	public class Selectable : Behaviour {
+		public bool interactable = true;
+	}
+
+	public class Button : Selectable {
+		public UnityEvent onClick = new UnityEvent ();
+	}
+
+	// As in Unity, setting a new value calls the listeners.
+	public class Toggle : Selectable {
+		bool on = true;
+		public UnityEvent<bool> onValueChanged = new UnityEvent<bool> ();
+
+		public bool isOn {
+			get { return on; }
+			set {
+				if (on != value) {
+					on = value;
+					onValueChanged.Invoke (value);
+				}
+			}
+		}
+	}
+
+	public class Slider : Selectable {
+		float current;
+		public UnityEvent<float> onValueChanged = new UnityEvent<float> ();
+
+		public float value {
+			get { return current; }
+			set {
+				if (current != value) {
+					current = value;
+					onValueChanged.Invoke (value);
+				}
+			}
+		}
+	}
+}
