@@ -98,7 +98,6 @@ public class GameManagerS : MonoBehaviour {
 	
 	IEnumerator GameOver(){
 		Hud.SetActive(false);
-		Time.timeScale = 0;
 		yield return new WaitForSeconds(2f);
 		Ads();
 		if (!is_die) {

@@ -29,6 +29,8 @@ public class GameStart : MonoBehaviour {
 						GameObject.Find ("GameManager").SendMessage ("playerPosition");
 				} else if (PlayerPrefs.GetInt ("Levelup") == 7) {
 						GameObject.Find ("GameManager").SendMessage ("playerPosition");
+				} else if (PlayerPrefs.GetInt ("Levelup") == 8) {
+						GameObject.Find ("GameManager").SendMessage ("playerPosition");
 				} 
 	}
 	

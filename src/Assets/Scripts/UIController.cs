@@ -237,7 +237,7 @@ public class UIController : MonoBehaviour
             Debug.Log("Level complete");
             if (btnName == "Next")
             {
-                if (PlayerPrefs.GetInt("Levelup") == 9)
+                if (PlayerPrefs.GetInt("Levelup") == 8)
                 {                    
                         loading.LoadLevel("LiveMainMenu");
                 }

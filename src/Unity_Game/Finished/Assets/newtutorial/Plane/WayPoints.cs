@@ -16,11 +16,11 @@ public class WayPoints : MonoBehaviour
 
 	void Update()
 	{
-        if (PlayerPrefs.GetInt("Sound") == 1 && this.gameObject.tag== "EnemyJet")
+        if (PlayerPrefs.GetInt("sound") == 1 && this.gameObject.tag== "EnemyJet")
 		{
 			this.gameObject.GetComponent<AudioSource>().enabled = true;
 		}
-        else if (PlayerPrefs.GetInt("Sound") == 0 && this.gameObject.tag== "EnemyJet")
+        else if (PlayerPrefs.GetInt("sound") == 0 && this.gameObject.tag== "EnemyJet")
 		{
 			this.gameObject.GetComponent<AudioSource>().enabled = false;
 		}
