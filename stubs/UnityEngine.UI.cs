@@ -6,6 +6,18 @@ using UnityEngine.Events;
 
 namespace UnityEngine.Events {
 
+	public class UnityEvent {
+		List<Action> calls = new List<Action> ();
+
+		public void AddListener (Action call) {
+			calls.Add (call);
+		}
+
+		public void Invoke () {
+			calls.ForEach (call => call ());
+		}
+	}
+
 	public class UnityEvent<T> {
 		List<Action<T>> calls = new List<Action<T>> ();
 
@@ -15,16 +27,6 @@ namespace UnityEngine.Events {
 
 		public void Invoke (T value) {
 			calls.ForEach (call => call (value));
-		}
-	}
-
-	public class UnityEvent : UnityEvent<bool> {
-		public void AddListener (Action call) {
-			AddListener (v => call ());
-		}
-
-		public void Invoke () {
-			Invoke (true);
 		}
 	}
 }

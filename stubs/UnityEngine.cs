@@ -33,12 +33,8 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		// destroys a GameObject with what it holds
 		public static void Destroy (Object o) {
-			if (o is Component c) {
-				c.destroyed = true;
-				c.gameObject.components.Remove (c);
-				return;
-			}
 			foreach (GameObject g in Engine.objects.Where (g => g.Under ((GameObject)o)).ToList ()) {
 				g.destroyed = true;
 				g.components.ForEach (k => k.destroyed = true);
