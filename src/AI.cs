@@ -93,7 +93,8 @@ public class AI : MonoBehaviour {
 						GetComponent<Animation>().CrossFade("bite",0.2f,PlayMode.StopAll);
 					}
 
-					GameObject.Find("GameManager").SendMessage("CalculatePlayerHealth",7f);
+					if (!isFound)
+						GameObject.Find("GameManager").SendMessage("CalculatePlayerHealth",7f);
 					isFound = true;
 					
 				} else{
@@ -116,6 +117,8 @@ public class AI : MonoBehaviour {
 					rotationSpeed * Time.deltaTime);
 				isFound = false;
 			}
+		} else {
+			isFound = false;
 		}
 
 		}

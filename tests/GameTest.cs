@@ -52,8 +52,13 @@ public abstract class GameTest {
 		}
 	}
 
+	// a stag hits once a charge: it steps back and charges again till health is gone
 	protected static void Die () {
-		Play ("aim on", "place Stag1 0 0 1", "wait 2.5");
+		Play ("aim on");
+		for (int hit = 0; hit < 8; hit++) {
+			Play ("place Stag1 0 0 5", "wait 0.03", "place Stag1 0 0 1", "wait 0.03");
+		}
+		Play ("wait 2.1");
 	}
 
 	protected static string Printed (Action run) {

@@ -49,7 +49,12 @@ public class JobTests : GameTest {
 		Play ("toggle Music");
 		Assert.Equal (0, PlayerPrefs.GetInt ("sound"));
 		Assert.False (music.isPlaying);
-		Play ("toggle Sound", "toggle Sound");
+		Play ("toggle Music");
+		Assert.Equal (1, PlayerPrefs.GetInt ("sound"));
+		Assert.True (music.isPlaying);
+		Play ("toggle Sound");
+		Assert.False (music.isPlaying);
+		Play ("toggle Sound");
 		Assert.Equal (1, PlayerPrefs.GetInt ("sound"));
 		Assert.True (music.isPlaying);
 	}
@@ -147,9 +152,15 @@ public class JobTests : GameTest {
 		Assert.InRange (Get<Transform> ("Stag1").position.z, 2, 5);
 		Play ("wait 1");
 		Assert.Equal ("hornAttack1", Get<Animation> ("Stag1").playing);
+		Assert.Equal ("43", Text ("Health"));
+		Play ("wait 1");
+		Assert.Equal ("43", Text ("Health"));
+		// the archer walks away: the stag walks on
+		Play ("place Stag1 0 0 30", "wait 0.5");
+		Assert.True (Get<Transform> ("Stag1").position.z < 30);
+		Die ();
 		Assert.Equal ("0", Text ("Health"));
 		Assert.Equal (4, Engine.objects.Count (g => g.name == "Blood(Clone)"));
-		Play ("wait 2");
 		Assert.True (Active ("GameOver"));
 	}
 

@@ -317,6 +317,7 @@ public class UIController : MonoBehaviour
         if (Tmusic.isOn)
         {
             PlayerPrefs.SetInt("sound", 1);
+            Musix.Play();
         }
         else
         {
