@@ -82,12 +82,12 @@ public class PlayerAI : MonoBehaviour {
 			}
 			else
 			{
-				((Component)myTransform).GetComponent<Animation>().Play("horseIdle");
+				myTransform.GetComponent<Animation>().Play("horseIdle");
 				gameObject.GetComponent<AudioSource>().Stop();
 				if (!is_off) {
 					is_off = true;
-					((Component)myTransformArcher).GetComponent<Animation>().wrapMode = WrapMode.Once;
-					((Component)myTransformArcher).GetComponent<Animation>().Play("archerHorseGetOff");
+					myTransformArcher.GetComponent<Animation>().wrapMode = WrapMode.Once;
+					myTransformArcher.GetComponent<Animation>().Play("archerHorseGetOff");
 					Wait();
 				}
 
