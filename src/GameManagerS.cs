@@ -38,7 +38,7 @@ public class GameManagerS : MonoBehaviour {
 
 	void Awake(){
 		if(Application.loadedLevelName == "GamePlay"){
-		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
 
 	    Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",false);
 		AppLovin.InitializeSdk();

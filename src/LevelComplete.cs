@@ -20,7 +20,7 @@ public class LevelComplete : MonoBehaviour {
 	public Button NextBtnn;
 
 	void Awake(){
-		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
 
 		if (gameObject.GetComponent<Button>()) {
 
